@@ -1,0 +1,8 @@
+namespace Melvovex.Calc
+{
+    public class VecXyz
+    {
+        public Xyz Begin { get; set; }
+        public Xyz End { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melvovex.TotalStation.Calc.Centering
+{
+    public enum CenteringLineDirection
+    {
+        None,
+    }
+}
