@@ -15,9 +15,8 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
         /// Turns Ha, Va and Sd into an X, Y, Z offset from the station, with Ha measured from +X
         /// toward +Y.
         /// </summary>
-        public static Xyz AngDistToCoord(IAvd corneringBase)
+        public static Xyz AngDistToCoord(IAvd angDist)
         {
-            var angDist = corneringBase;
             var hd = BasicCalc.HorizontalDistance(angDist.Sd, angDist.Va);
             var vd = BasicCalc.VerticalDistance(angDist.Sd, angDist.Va);
             return AngDistToCoord(angDist.Ha, hd, vd);
@@ -28,10 +27,9 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             // A negative horizontal distance is made positive and the direction turned 180°. The
             // trip through RadToDeg16 also rounds Ha to a sixteenth of an arcsecond.
             double dblHaA = Cogo.Deg16ToRad(Cogo.RadToDeg16(ha) + (hd < 0 ? Cogo.ANG_DEG180L : 0));
-            double dblV = vd;
             double dblX = dblDistA * Math.Cos(dblHaA);
             double dblY = dblDistA * Math.Sin(dblHaA);
-            return new Xyz(dblX, dblY, dblV);
+            return new Xyz(dblX, dblY, vd);
         }
         #endregion
 
@@ -42,7 +40,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
         public static Xyz AngDistToCoord(Xyz pucdSrc, IAvd puadeAngDist)
         {
             double dblDist;
-            double dblHa, dblV;
+            double dblHa;
             long lngHa;
             double dblX, dblY, dblZ;
 
@@ -62,7 +60,6 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
                 dblHa = Cogo.Deg16ToRad(lngHa);
             }
 
-            dblV = vd;
             dblX = dblDist * Math.Cos(dblHa);
             dblY = dblDist * Math.Sin(dblHa);
             // Z stays 0 when pucdSrc has no valid height, so the vertical distance is dropped
@@ -75,7 +72,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             // 高さが有効の場合
             if (pucdSrc.IsValid3D())
             {
-                dblZ = dblV + pucdSrc.Z;
+                dblZ = vd + pucdSrc.Z;
             }
 
             return new Xyz(dblX, dblY, dblZ);
