@@ -35,19 +35,19 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
 
         #region 「方向」から「座標点」への算出
         /// <summary>
-        /// 水平距離(or斜距離), 水平面からの角度(pucdSrc + ha + sd) => 座標値
+        /// 水平距離(or斜距離), 水平面からの角度(src + ha + sd) => 座標値
         /// </summary>
-        public static Xyz AngDistToCoord(Xyz pucdSrc, IAvd puadeAngDist)
+        public static Xyz AngDistToCoord(Xyz src, IAvd angDist)
         {
             double dblDist;
             double dblHa;
             long lngHa;
             double dblX, dblY, dblZ;
 
-            // Same conversion as the offset overload, with the result added to pucdSrc.
-            lngHa = Cogo.RadToDeg16(puadeAngDist.Ha);
-            double hd = BasicCalc.HorizontalDistance(puadeAngDist.Sd, puadeAngDist.Va);
-            double vd = BasicCalc.VerticalDistance(puadeAngDist.Sd, puadeAngDist.Va);
+            // Same conversion as the offset overload, with the result added to src.
+            lngHa = Cogo.RadToDeg16(angDist.Ha);
+            double hd = BasicCalc.HorizontalDistance(angDist.Sd, angDist.Va);
+            double vd = BasicCalc.VerticalDistance(angDist.Sd, angDist.Va);
 
             if (hd < 0)
             {
@@ -62,17 +62,17 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
 
             dblX = dblDist * Math.Cos(dblHa);
             dblY = dblDist * Math.Sin(dblHa);
-            // Z stays 0 when pucdSrc has no valid height, so the vertical distance is dropped
+            // Z stays 0 when src has no valid height, so the vertical distance is dropped
             // rather than used alone.
             dblZ = 0.0;
 
-            dblX += pucdSrc.X;
-            dblY += pucdSrc.Y;
+            dblX += src.X;
+            dblY += src.Y;
 
             // 高さが有効の場合
-            if (pucdSrc.IsValid3D())
+            if (src.IsValid3D())
             {
-                dblZ = vd + pucdSrc.Z;
+                dblZ = vd + src.Z;
             }
 
             return new Xyz(dblX, dblY, dblZ);
@@ -81,7 +81,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
 
         #region 「座標点」を「方向」へ変換
         /// <summary>
-        /// 座標値 => 水平距離(or斜距離), 水平面からの角度(pucdSrc + ha + sd)
+        /// 座標値 => 水平距離(or斜距離), 水平面からの角度(src + ha + sd)
         /// </summary>
         /// <param name="pt1"></param>
         /// <param name="pt2"></param>
