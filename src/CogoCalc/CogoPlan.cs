@@ -64,13 +64,13 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             long lngHa = AngUtil.RadToSec(cogoAng.Ha) * 16;
             long lngVa = AngUtil.RadToSec(cogoAng.Va) * 16;
 
-            double dblPs, dblPs2, dblPt2, dblPmag, dblP, dblP2, dblZ, dblZ2;
-            double dblV, dblV2, dblInner, dblTanv;
+            double dblOriginX, dblOriginY, dblCosHa, dblCross, dblAlong, dblZ;
+            double dblHa, dblVa, dblSinHa, dblTanVa;
 
-            dblPs = -basePlane.Pt1.X;
-            dblPs2 = -basePlane.Pt1.Y;
+            dblOriginX = -basePlane.Pt1.X;
+            dblOriginY = -basePlane.Pt1.Y;
             // The origin lies on the plane's trace, so the sight line starts on the plane.
-            if (System.Math.Abs(dblPs * basePlane.LineY - dblPs2 * basePlane.LineX) < 0.5e-6)
+            if (System.Math.Abs(dblOriginX * basePlane.LineY - dblOriginY * basePlane.LineX) < 0.5e-6)
             {
                 return null;
             }
@@ -90,40 +90,39 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
                 lngVa = Cogo.ANG_DEG360L - lngVa;
             }
 
-            dblV = Cogo.Deg16ToRad(lngHa);
-            dblV2 = Cogo.Deg16ToRad(lngVa);
+            dblHa = Cogo.Deg16ToRad(lngHa);
+            dblVa = Cogo.Deg16ToRad(lngVa);
 
-            dblInner = System.Math.Sin(dblV);
-            dblPt2 = System.Math.Cos(dblV);
+            dblSinHa = System.Math.Sin(dblHa);
+            dblCosHa = System.Math.Cos(dblHa);
 
-            dblTanv = 0.0;
+            dblTanVa = 0.0;
             // At exactly 90° the sight is level, so tan is skipped and the result's Z is 0.
             if (lngVa != Cogo.ANG_SEC090L * 16)
             {
-                dblTanv = System.Math.Tan(dblV2);
+                dblTanVa = System.Math.Tan(dblVa);
             }
 
-            dblPmag = basePlane.Vec.A * dblInner - basePlane.Vec.B * dblPt2;
+            dblCross = basePlane.Vec.A * dblSinHa - basePlane.Vec.B * dblCosHa;
             // The sight runs parallel to the plane.
-            if (System.Math.Abs(dblPmag) < 0.5e-6)
+            if (System.Math.Abs(dblCross) < 0.5e-6)
             {
                 return null;
             }
 
             // Signed distance along the plane from Pt1, toward Pt2.
-            dblP = (dblPs * dblInner - dblPs2 * dblPt2) / dblPmag;
+            dblAlong = (dblOriginX * dblSinHa - dblOriginY * dblCosHa) / dblCross;
             dblZ = -basePlane.Pt1.Z;
             if (lngVa != Cogo.ANG_SEC090L * 16)
             {
                 // Horizontal distance from the origin divided by tan(zenith) gives the height.
                 // Pt1.Z is subtracted here and added back below, so Z is relative to the origin.
-                dblZ += (dblPs * basePlane.Vec.B - dblPs2 * basePlane.Vec.A) / (dblPmag * dblTanv);
+                dblZ += (dblOriginX * basePlane.Vec.B - dblOriginY * basePlane.Vec.A) / (dblCross * dblTanVa);
             }
-            dblP2 = basePlane.Pt1.X + dblP / basePlane.LineL * basePlane.LineX;
-            dblPs = basePlane.Pt1.Y + dblP / basePlane.LineL * basePlane.LineY;
-            dblZ2 = basePlane.Pt1.Z + dblZ;
 
-            return new Xyz(dblP2, dblPs, dblZ2);
+            return new Xyz(basePlane.Pt1.X + dblAlong / basePlane.LineL * basePlane.LineX,
+                basePlane.Pt1.Y + dblAlong / basePlane.LineL * basePlane.LineY,
+                basePlane.Pt1.Z + dblZ);
         }
         #endregion
     }
