@@ -32,7 +32,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             // Only inputs above minus one full turn are brought into the range from zero up to one
             // turn.
             lngDeg = (lngDeg + ANG_DEG360L) % ANG_DEG360L;
-            return lngDeg * Math.PI / (ANG_DEG360L / 2);
+            return lngDeg * Math.PI / ANG_DEG180L;
         }
 
         public static long RadToDeg16(double dblRad)

@@ -98,7 +98,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
 
             dblTanVa = 0.0;
             // At exactly 90° the sight is level, so tan is skipped and the result's Z is 0.
-            if (lngVa != Cogo.ANG_SEC090L * 16)
+            if (lngVa != Cogo.ANG_DEG090L)
             {
                 dblTanVa = System.Math.Tan(dblVa);
             }
@@ -113,7 +113,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             // Signed distance along the plane from Pt1, toward Pt2.
             dblAlong = (dblOriginX * dblSinHa - dblOriginY * dblCosHa) / dblCross;
             dblZ = -basePlane.Pt1.Z;
-            if (lngVa != Cogo.ANG_SEC090L * 16)
+            if (lngVa != Cogo.ANG_DEG090L)
             {
                 // Horizontal distance from the origin divided by tan(zenith) gives the height.
                 // Pt1.Z is subtracted here and added back below, so Z is relative to the origin.

@@ -121,13 +121,13 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
             {
                 // Coincident points give 1e-37 instead of an angle, the same value the Centering
                 // types use as a default.
-                return 0.000000001e-28;
+                return 1e-37;
             }
 
             long lngDeg = Cogo.RadToDeg16(Math.Atan2(dblDiffz, dblHd));
             // 25,920,000 units is 450°, so this maps an elevation to 90° minus it. +30° gives 60°,
             // and −30° (stored as 330°) gives 120°; results stay within 0° to 180°.
-            lngDeg = (25920000L - lngDeg) % 20736000;
+            lngDeg = (25920000L - lngDeg) % Cogo.ANG_DEG360L;
             return Cogo.Deg16ToRad(lngDeg);
         }
         /// <summary>
@@ -146,7 +146,7 @@ namespace Melvovex.TotalStation.Calc.CogoCalc
                 // a positive range.
                 return System.Math.Atan2(dblDiffy, dblDiffx);
             }
-            return 0.000000001e-28;
+            return 1e-37;
         }
 #endregion
         #endregion
